@@ -731,6 +731,7 @@ namespace Zensator.Visualizers
             this.imgFrame.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.imgFrame.BackColor = SystemColors.AppWorkspace;
             this.imgFrame.BorderStyle = BorderStyle.FixedSingle;
+            this.imgFrame.ContextMenuStrip = this.ctxImage;
             this.imgFrame.Image = null;
             this.imgFrame.Location = new Point(13, 13);
             this.imgFrame.Name = "imgFrame";
