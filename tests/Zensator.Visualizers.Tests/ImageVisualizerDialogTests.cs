@@ -154,6 +154,23 @@ namespace Zensator.Visualizers.Tests
             Assert.Equal(string.Format("{0:P0}", (float)shown.Height / 400), zoom);
         }
 
+        [Fact]
+        public void An_icon_which_has_no_encoder_shows_with_its_size_measured_as_png()
+        {
+            var stream = new MemoryStream();
+            SystemIcons.Application.Save(stream);
+            stream.Position = 0;
+            Image icon = Image.FromStream(stream);
+            var png = new MemoryStream();
+            icon.Save(png, ImageFormat.Png);
+
+            using (var dialog = new ImageVisualizerDialog { Image = icon })
+            {
+                Assert.Equal("ico", Find<Label>(dialog, "lblType").Text);
+                Assert.Equal(png.Length + " bytes", Field<ToolTip>(dialog, "toolTip1").GetToolTip(Find<Label>(dialog, "lblSize")));
+            }
+        }
+
         [Theory]
         [InlineData(999L, "999 bytes")]
         [InlineData(1500L, "1.5 KB")]

@@ -92,9 +92,9 @@ namespace Zensator.Visualizers
         }
 
         /// <summary>
-        /// This is the length of the image encoded in its own RawFormat, not its in-memory bitmap
-        /// size. That is why the label shows it with a "~" and the exact byte count goes in the
-        /// tooltip.
+        /// This is the length of the image encoded in its own RawFormat (as PNG where that format has
+        /// no encoder), not its in-memory bitmap size. That is why the label shows it with a "~" and
+        /// the exact byte count goes in the tooltip.
         /// </summary>
         public static long SizeOf(Image img)
         {
@@ -106,7 +106,11 @@ namespace Zensator.Visualizers
         {
             using (MemoryStream stream = new MemoryStream())
             {
-                img.Save(stream, img.RawFormat);
+                ImageFormat format = img.RawFormat;
+                // GDI+ has no encoder for an icon or a bitmap made in memory: those go out as PNG.
+                if (!Array.Exists(ImageCodecInfo.GetImageEncoders(), codec => codec.FormatID == format.Guid))
+                    format = ImageFormat.Png;
+                img.Save(stream, format);
                 return stream.ToArray();
             }
         }
@@ -205,7 +209,7 @@ namespace Zensator.Visualizers
             dlgSaveImage.Filter = string.Format("{0}|*.{0}|All Images|*.jpg;*.gif;*.bmp;*.emf;*.exif;*.ico;*.png;*.tif;*.wmf|All Files|*.*", ext);
             if (dlgSaveImage.ShowDialog(this) != DialogResult.OK)
                 return;
-            Image.Save(dlgSaveImage.FileName);
+            File.WriteAllBytes(dlgSaveImage.FileName, ToBytes(Image));
         }
 
         /// <summary>
