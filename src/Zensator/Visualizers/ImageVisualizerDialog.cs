@@ -382,8 +382,8 @@ namespace Zensator.Visualizers
 
         private void btnShortcuts_Click(object sender, EventArgs e)
         {
-            ImageVisualizerShortcutsDialog dialog = new ImageVisualizerShortcutsDialog();
-            dialog.ShowDialog(this);
+            using (ImageVisualizerShortcutsDialog dialog = new ImageVisualizerShortcutsDialog())
+                dialog.ShowDialog(this);
         }
 
         private void lnkZensator_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
