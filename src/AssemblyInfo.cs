@@ -2,7 +2,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 [assembly: global::System.Reflection.AssemblyCompanyAttribute("Zensator")]
-[assembly: global::System.Reflection.AssemblyCopyrightAttribute("Copyright ¬© 2009 Zensator")]
+[assembly: global::System.Reflection.AssemblyCopyrightAttribute("Copyright © 2009 Zensator")]
 [assembly: global::System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
 [assembly: global::System.Reflection.AssemblyInformationalVersionAttribute("1.0.0.0")]
 [assembly: global::System.Reflection.AssemblyTitleAttribute("Zensator.Visualizers")]
