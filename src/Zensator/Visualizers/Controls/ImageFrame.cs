@@ -89,7 +89,7 @@ namespace Zensator.Visualizers.Controls
             get { return picImage.Location; }
             set 
             {
-                var p = new Point(value.X, value.Y);
+                var p = value;
                 
                 Padding padding = this.Padding;
                 Point minCenter = new Point(((Width - picImage.Width) / 2), ((Height - picImage.Height) / 2));
@@ -213,11 +213,8 @@ namespace Zensator.Visualizers.Controls
             float destRatio = (float)Width / (float)Height;
             float scale = 1f;
             
-            int paddingHorizontal, paddingVertical;
-            {
-                paddingHorizontal = this.Padding.Left + this.Padding.Right;
-                paddingVertical = this.Padding.Top + this.Padding.Bottom;
-            }
+            int paddingHorizontal = this.Padding.Left + this.Padding.Right;
+            int paddingVertical = this.Padding.Top + this.Padding.Bottom;
 
             if (imageRatio > destRatio)
             {
