@@ -108,15 +108,11 @@ namespace Zensator.Visualizers.Controls
         /// </summary>
         public void AddStopValue(int stopVal, int min, int max)
         {
-            var actualStopVal = GetValue((float)stopVal, (float)min, (float)max, false);
-
-            mStopValues.Add(actualStopVal);
+            mStopValues.Add(GetValue(stopVal, min, max, false));
         }
         public void AddStopValue(float stopVal, float min, float max)
         {
-            var actualStopVal = GetValue(stopVal, min, max, false);
-
-            mStopValues.Add(actualStopVal);
+            mStopValues.Add(GetValue(stopVal, min, max, false));
         }
 
         /// <summary>
@@ -129,10 +125,8 @@ namespace Zensator.Visualizers.Controls
             // SnapSize 3 gives a reach of about 0.0163 on each side of a stop.
             var snapSize = GetPixelSize() * mSnapSize;
 
-            foreach (var v in mStopValues)
+            foreach (var stopVal in mStopValues)
             {
-                var stopVal = (float)v;
-
                 if (value >= stopVal - snapSize &&
                     value <= stopVal + snapSize)
                 {
@@ -145,9 +139,7 @@ namespace Zensator.Visualizers.Controls
 
         private float GetPixelSize()
         {
-            var pixelSize = (1f / (float)Distance);
-
-            return pixelSize;
+            return 1f / Distance;
         }
 
         private void UpdateKnobPosition()
@@ -194,9 +186,7 @@ namespace Zensator.Visualizers.Controls
             }
 
             // Inverse of the private mapping: 0.25 in 0..200 gives 50.
-            var val = (mValue * (max - min)) + (min);
-
-            return val;
+            return (mValue * (max - min)) + min;
         }
 
         public int GetValue(int min, int max)
