@@ -98,8 +98,7 @@ namespace Zensator.Visualizers
         /// </summary>
         public static long SizeOf(Image img)
         {
-            byte[] bytes = ToBytes(img);
-            return bytes.LongLength;
+            return ToBytes(img).LongLength;
         }
 
         private static byte[] ToBytes(Image img)
